@@ -218,7 +218,7 @@ namespace YatzyNote.Common
 
     public static bool IsWindows()
     {
-      return Device.RuntimePlatform == Device.WinPhone;
+      return Device.RuntimePlatform == Device.UWP;
     }
 
     public static bool IsPhone()
@@ -264,7 +264,7 @@ namespace YatzyNote.Common
           return iosValue;
         case Device.Android:
           return androidValue;
-        case Device.WinPhone:
+        case Device.UWP:
           return winphoneValue;
         default: // default always IOS.
           return iosValue;
@@ -279,7 +279,7 @@ namespace YatzyNote.Common
           return iosValue;
         case Device.Android:
           return androidValue;
-        case Device.WinPhone:
+        case Device.UWP:
           return winphoneValue;
         default: // default always IOS.
           return iosValue;
@@ -296,7 +296,7 @@ namespace YatzyNote.Common
             return iosPhoneValue;
           case Device.Android:
             return androidPhoneValue;
-          case Device.WinPhone:
+          case Device.UWP:
             return winPhoneValue;
           default:
             return iosPhoneValue;
@@ -310,7 +310,7 @@ namespace YatzyNote.Common
             return iosTabletValue;
           case Device.Android:
             return androidTabletValue;
-          case Device.WinPhone:
+          case Device.UWP:
             return winTabletValue;
           default:
             return iosTabletValue;

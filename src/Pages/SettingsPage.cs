@@ -135,7 +135,7 @@ namespace YatzyNote.Pages
 
             lastelementGrid.Children.Add(_screenshotButton, 0, 1);
 
-            var language = Properties.Language ?? Constants.Language.En;
+            var language = Properties.Language ?? Constants.Language.English;
 
             var languageGrid = GetLanguageButtonGrid(language,Color.White,Color.Black);
             lastelementGrid.Children.Add(languageGrid,0,2);
@@ -255,7 +255,7 @@ namespace YatzyNote.Pages
 
         private void LanguagePage_LanguageChanged(object sender, EventArgs e)
         {
-            var language = Properties.Language ?? Constants.Language.En;
+            var language = Properties.Language ?? Constants.Language.English;
 
             _titleLabel.Text = LocalizationResources.SettingsTitle;
 

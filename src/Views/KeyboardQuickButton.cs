@@ -152,7 +152,7 @@ namespace YatzyNote.Views
                     Image image = new Image
                     {
                         Source = imageSource,
-                        Margin = Utils.CurrentDevice == YatzyNote.PlatformInterfaces.Device.Android ? new Thickness(-2d, 0d) : new Thickness(0d)
+                        Margin = Utils.IsAndroid() ? new Thickness(-2d, 0d) : new Thickness(0d)
                     };
                     image.GestureRecognizers.Add(imageTap);
                     stack.Children.Add(image);

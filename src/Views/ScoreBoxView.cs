@@ -98,7 +98,7 @@ namespace YatzyNote.Views
 
         public void SetActive(bool active)
         {
-            TheScoreboxGrid.BackgroundColor = GetColor(active, IsReadOnly);
+            TheScoreboxGrid.BackgroundColor = GetColor(active, !IsReadOnly);
         }
 
         public void SetDiff(int score)
