@@ -83,7 +83,7 @@ namespace PhoneHost
 
         public void Answer(bool accept)
         {
-            AlertArguments alert = Alert;
+            AlertArguments alert = Alert ?? throw new InvalidOperationException("No alert is open.");
             Alert = null;
             alert.SetResult(accept);
         }
@@ -110,7 +110,7 @@ namespace PhoneHost
                 }
             }
             catch (Exception e) when (e is FormatException || e is InvalidCastException || e is IndexOutOfRangeException
-                                      || e is ArgumentOutOfRangeException || e is NullReferenceException)
+                                      || e is ArgumentOutOfRangeException || e is InvalidOperationException)
             {
                 Console.WriteLine("Not possible here: " + line.Trim());
             }
