@@ -76,9 +76,10 @@ namespace PhoneHost
             string folder = Environment.GetEnvironmentVariable("YATZYNOTE_PICTURES")
                 ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Pictures");
             Directory.CreateDirectory(folder);
-            string path = Path.Combine(folder, "YatzyNote-" + DateTime.Now.ToString("yyyyMMdd-HHmmss-fff") + ".txt");
+            string name = Path.Combine(folder, "YatzyNote-" + DateTime.Now.ToString("yyyyMMdd-HHmmss-fff"));
+            string path = name + ".txt";
             for (int i = 2; File.Exists(path); i++)
-                path = Path.Combine(folder, "YatzyNote-" + DateTime.Now.ToString("yyyyMMdd-HHmmss-fff") + "-" + i + ".txt");
+                path = name + "-" + i + ".txt";
             File.WriteAllBytes(path, imageData);
             Console.WriteLine("Screenshot saved: " + path);
         }

@@ -101,7 +101,7 @@ namespace PhoneHost
                     case "quit": return false;
                     case "tap": Tap(View(words)); break;
                     case "type": ((Entry)View(words)).Text = words.Length > 2 ? words[2] : ""; break;
-                    case "toggle": ((Switch)View(words)).IsToggled = !((Switch)View(words)).IsToggled; break;
+                    case "toggle": var toggle = (Switch)View(words); toggle.IsToggled = !toggle.IsToggled; break;
                     case "slide": ((Slider)View(words)).Value = double.Parse(words[2], CultureInfo.InvariantCulture); break;
                     case "yes": Answer(true); break;
                     case "no": case "ok": Answer(false); break;

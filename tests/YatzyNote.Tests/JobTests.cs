@@ -166,8 +166,8 @@ namespace YatzyNote.Tests
             }
             Enter(1, ScoreType.Chance, 30);
 
-            Assert.Equal(new[] { "63", "50", "113", "1" }, new[] { ScoreType.Sum, ScoreType.Bouns, ScoreType.TotalSum, ScoreType.Place }.Select(type => Shown(0, type)));
-            Assert.Equal(new[] { "21", "0", "51", "2" }, new[] { ScoreType.Sum, ScoreType.Bouns, ScoreType.TotalSum, ScoreType.Place }.Select(type => Shown(1, type)));
+            Assert.Equal(new[] { "63", "50", "113", "1" }, Results(0));
+            Assert.Equal(new[] { "21", "0", "51", "2" }, Results(1));
         }
 
         [Fact]
@@ -183,7 +183,7 @@ namespace YatzyNote.Tests
             Assert.Equal("", Shown(0, ScoreType.TotalSum));
 
             Enter(0, ScoreType.Yatzy, 50);
-            Assert.Equal(new[] { "0", "0", "50", "1" }, new[] { ScoreType.Sum, ScoreType.Bouns, ScoreType.TotalSum, ScoreType.Place }.Select(type => Shown(0, type)));
+            Assert.Equal(new[] { "0", "0", "50", "1" }, Results(0));
         }
 
         [Fact]
@@ -213,16 +213,17 @@ namespace YatzyNote.Tests
             Start();
             Properties.SaveIndicatePlayer(true);
             StartGame("Anna", "Bob");
-            Tap(Views().OfType<Label>().First(label => label.Text == "Ones"));
+            Label ones = Views().OfType<Label>().First(label => label.Text == "Ones");
+            Tap(ones);
             Assert.Equal("Anna", Labels(Keyboard)[0]);
             Key("3");
             Assert.Equal(3, Box(0, ScoreType.Ones).Score);
 
-            Assert.Equal(Colors.YatzyLabelTextColor, Views().OfType<Label>().First(label => label.Text == "Ones").TextColor);
-            Tap(Views().OfType<Label>().First(label => label.Text == "Ones"));
+            Assert.Equal(Colors.YatzyLabelTextColor, ones.TextColor);
+            Tap(ones);
             Key("1");
             Assert.Equal(1, Box(1, ScoreType.Ones).Score);
-            Assert.Equal(Colors.YatzyLabelTextColorToneDown, Views().OfType<Label>().First(label => label.Text == "Ones").TextColor);
+            Assert.Equal(Colors.YatzyLabelTextColorToneDown, ones.TextColor);
 
             TapBox(1, ScoreType.Twos);
             Assert.NotNull(Phone.Alert);

@@ -95,6 +95,9 @@ namespace YatzyNote.Tests
 
         protected string Shown(int player, ScoreType type) => Views(Box(player, type)).OfType<Button>().Single().Text;
 
+        /// <summary>What the Sum, Bonus, Total and Place boxes of a player show.</summary>
+        protected string[] Results(int player) => new[] { ScoreType.Sum, ScoreType.Bouns, ScoreType.TotalSum, ScoreType.Place }.Select(type => Shown(player, type)).ToArray();
+
         protected Label DiffLabel(int player, ScoreType type) => Views(Box(player, type)).OfType<Label>().Single();
 
         protected void TapBox(int player, ScoreType type) => Tap(Views(Box(player, type)).OfType<Button>().Single());

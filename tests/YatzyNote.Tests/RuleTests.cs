@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 using YatzyNote.Common;
 using ScoreType = YatzyNote.Common.Constants.ScoreType;
@@ -26,10 +27,10 @@ namespace YatzyNote.Tests
             StartGame("Anna", "Bob", "Cid");
             Enter(0, ScoreType.Chance, 12);
             Enter(1, ScoreType.Chance, 20);
-            Assert.Equal(new[] { "2", "1", "" }, new[] { Shown(0, ScoreType.Place), Shown(1, ScoreType.Place), Shown(2, ScoreType.Place) });
+            Assert.Equal(new[] { "2", "1", "" }, Enumerable.Range(0, 3).Select(player => Shown(player, ScoreType.Place)));
 
             Enter(2, ScoreType.Chance, 12);
-            Assert.Equal(new[] { "2", "1", "2" }, new[] { Shown(0, ScoreType.Place), Shown(1, ScoreType.Place), Shown(2, ScoreType.Place) });
+            Assert.Equal(new[] { "2", "1", "2" }, Enumerable.Range(0, 3).Select(player => Shown(player, ScoreType.Place)));
         }
 
         [Fact]
