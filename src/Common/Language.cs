@@ -28,7 +28,7 @@ namespace YatzyNote.Common
 	    set
 	    {
 		// An ordinal match skips the event, so setting "Bonus" over "Bonus" raises nothing.
-		if (value.Equals (_text, StringComparison.Ordinal)) {
+		if (string.Equals (value, _text, StringComparison.Ordinal)) {
 		    return;
 		}
 		_text = value;

@@ -2,7 +2,7 @@
  * Builds a full-screen language picker: a title above one row per language, where each row lays an
  * image over a text button and both select that language. A selection runs LanguageButtonClicked,
  * which applies the culture, saves it, then either raises LanguageChanged and pops this page or
- * pushes the player-count page inside a new NavigationPage. The constructor's showBackButton flag
+ * makes the player-count page, inside a new NavigationPage, the app's main page. The constructor's showBackButton flag
  * decides which of those two paths is taken and whether a close button is added, and it is kept in
  * _isBackButtonVisual for use after construction.
  */
@@ -147,9 +147,9 @@ namespace YatzyNote.Pages
             }
             else
             {
-                // The new page is wrapped in its own NavigationPage and pushed with animation onto
-                // this page's navigation stack.
-                await Navigation.PushAsync(new NavigationPage(new SelectNumberOfPlayersPage(false, null)), true);
+                // The new page is wrapped in its own NavigationPage, which replaces this page as the
+                // app's main page, as at launch.
+                Application.Current.MainPage = new NavigationPage(new SelectNumberOfPlayersPage(false, null));
             }
         }
 

@@ -317,7 +317,7 @@ namespace YatzyNote.Pages
             {
                 for (int i = 0; i < this.PlayerViews.Count; i++)
                 {
-                    if (this.PlayerViews[i].Active)
+                    if (this.PlayerViews[i].Active || !this.showActivePlayer())
                     {
                         for (int j = 0; j < 19; j++)
                         {

@@ -66,7 +66,7 @@ namespace YatzyNote.Views
 
                     string text = (i + row * 3).ToString();
                     Button button = GetDefaultButton(text);
-                    button.VerticalOptions = layoutOption;
+                    button.HorizontalOptions = layoutOption;
                     button.Clicked += NumericButtonClicked;
                     grid.Children.Add(button, i - 1, row);
                 }

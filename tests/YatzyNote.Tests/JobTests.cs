@@ -299,6 +299,11 @@ namespace YatzyNote.Tests
 
             Start();
             Assert.Equal("Nyt spil", Labels()[0]);
+
+            Phone.App.MainPage = new NavigationPage(new LanguagePage(false));
+            Tap("English");
+            Assert.IsType<SelectNumberOfPlayersPage>(Assert.Single(Phone.App.MainPage.Navigation.NavigationStack));
+            Assert.Equal("New game", Labels()[0]);
         }
 
         [Fact]
