@@ -2,9 +2,9 @@
  * Builds a full-screen language picker: a title above one row per language, where each row lays an
  * image over a text button and both select that language. A selection runs LanguageButtonClicked,
  * which applies the culture, saves it, then either raises LanguageChanged and pops this page or
- * makes the player-count page, inside a new NavigationPage, the app's main page. The constructor's showBackButton flag
- * decides which of those two paths is taken and whether a close button is added, and it is kept in
- * _isBackButtonVisual for use after construction.
+ * makes the player-count page, inside a new NavigationPage, the app's main page. The constructor's
+ * showBackButton flag decides which of those two paths is taken and whether a close button is
+ * added, and it is kept in _isBackButtonVisual for use after construction.
  */
 using System;
 using Xamarin.Forms;

@@ -122,7 +122,5 @@ namespace YatzyNote.Tests
         }
 
         protected void OpenSettings() => TapImage("settings.png");
-
-        protected Switch SettingSwitch(string title) => (Switch)Views(Views().OfType<Label>().Single(label => label.Text == title).Parent).Single(view => view is Switch);
     }
 }
