@@ -15,7 +15,7 @@ namespace YatzyNote.Pages
             Grid mainGrid = new Grid { Padding = new Thickness(Utils.ToFactor(20), Utils.ToFactor(0), Utils.ToFactor(20), Utils.ToFactor(20)) };
             StackLayout stackLayout = new StackLayout { VerticalOptions = LayoutOptions.StartAndExpand, Orientation = StackOrientation.Vertical };
 
-            Label label1 = new Label
+            Label titleLabel = new Label
                                {
                                    Text = LocalizationResources.NewGameTitle,
                                    TextColor = Color.White,
@@ -24,8 +24,8 @@ namespace YatzyNote.Pages
                                    HorizontalTextAlignment = TextAlignment.Center,
                                    Margin = new Thickness(0, Utils.ToFactor(20), 0, Utils.ToFactor(10))
                                };
-            stackLayout.Children.Add(label1);
-            Label label2 = new Label
+            stackLayout.Children.Add(titleLabel);
+            Label chooseNumberOfPlayersLabel = new Label
                                {
                                    Text = LocalizationResources.ChooseNumberOfPlayer,
                                    TextColor = Color.White,
@@ -33,25 +33,25 @@ namespace YatzyNote.Pages
                                    HorizontalTextAlignment = TextAlignment.Center,
                                    Margin = new Thickness(0, Utils.ToFactor(10), 0, Utils.ToFactor(20))
                                };
-            stackLayout.Children.Add(label2);
+            stackLayout.Children.Add(chooseNumberOfPlayersLabel);
 
             int maxNumberOfPlayers = Utils.GetMaxNumberOfPlayers();
             for (int i = 1; i <= maxNumberOfPlayers; i++)
             {
-                Button button1 = this.GetButton(i.ToString(), Color.White, Color.Black);
-                button1.Clicked += this.NumberButtonClicked;
-                stackLayout.Children.Add(button1);
+                Button numberButton = this.GetButton(i.ToString(), Color.White, Color.Black);
+                numberButton.Clicked += this.NumberButtonClicked;
+                stackLayout.Children.Add(numberButton);
             }
 
             mainGrid.Children.Add(stackLayout);
 
             if (showBackButton)
             {
-                Button button4 = this.GetButton(LocalizationResources.CancelNewGame, Color.Red, Color.White);
-                button4.VerticalOptions = LayoutOptions.End;
-                button4.FontAttributes = FontAttributes.Bold;
-                button4.Clicked += this.OnBackButtonClicked;
-                mainGrid.Children.Add(button4);
+                Button cancelButton = this.GetButton(LocalizationResources.CancelNewGame, Color.Red, Color.White);
+                cancelButton.VerticalOptions = LayoutOptions.End;
+                cancelButton.FontAttributes = FontAttributes.Bold;
+                cancelButton.Clicked += this.OnBackButtonClicked;
+                mainGrid.Children.Add(cancelButton);
             }
 
             this.Content = mainGrid;
