@@ -37,7 +37,7 @@ namespace YatzyNote.Pages
     
             bodyStackLayout.Children.Add(titleLabel);
 
-            var selectNumberOfPlayerslable = new Label
+            var enterNameOfPlayersLabel = new Label
             {
                 Text = LocalizationResources.EnterNameOfPlayers,
                 TextColor = Color.White,
@@ -45,7 +45,7 @@ namespace YatzyNote.Pages
                 Margin = new Thickness(0, Common.Utils.ToFactor(10), 0, Common.Utils.ToFactor(20)),
                 HorizontalTextAlignment = TextAlignment.Center
             };
-            bodyStackLayout.Children.Add(selectNumberOfPlayerslable);
+            bodyStackLayout.Children.Add(enterNameOfPlayersLabel);
 
             for (var i = 0; i < numberOfPlayers; i++)
             {
@@ -68,11 +68,11 @@ namespace YatzyNote.Pages
 
                 theGrid.Children.Add(theEntry, 0, 0);
 
-                var tapGestureRecognizerDown = new TapGestureRecognizer();
                 var tapGestureRecognizerUp = new TapGestureRecognizer();
+                var tapGestureRecognizerDown = new TapGestureRecognizer();
 
-                tapGestureRecognizerDown.Tapped += UpArrowClicked;
-                tapGestureRecognizerUp.Tapped += DownArrowClicked;
+                tapGestureRecognizerUp.Tapped += UpArrowClicked;
+                tapGestureRecognizerDown.Tapped += DownArrowClicked;
 
                 if (i < numberOfPlayers - 1)
                 {
@@ -82,7 +82,7 @@ namespace YatzyNote.Pages
                         Source = Images.ArrowDown
                     };
 
-                    downArrowImage.GestureRecognizers.Add(tapGestureRecognizerUp);
+                    downArrowImage.GestureRecognizers.Add(tapGestureRecognizerDown);
 
                     theGrid.Children.Add(downArrowImage, 1, 0);
                 }
@@ -95,7 +95,7 @@ namespace YatzyNote.Pages
                         Source = Images.ArrowUp
                     };
 
-                    upArrowImage.GestureRecognizers.Add(tapGestureRecognizerDown);
+                    upArrowImage.GestureRecognizers.Add(tapGestureRecognizerUp);
                     theGrid.Children.Add(upArrowImage, 2, 0);
                 }
 
@@ -107,24 +107,24 @@ namespace YatzyNote.Pages
                 VerticalOptions = LayoutOptions.End,
                 Orientation = StackOrientation.Vertical,
             };
-            var nextButtonOnReset = GetButton(LocalizationResources.OkPlayerNames,
+            var nextButton = GetButton(LocalizationResources.OkPlayerNames,
                 Colors.nextButtonBackgroundColor,
                 Color.Black);
 
-            nextButtonOnReset.VerticalOptions = LayoutOptions.End;
-            nextButtonOnReset.FontAttributes = FontAttributes.Bold;
-            nextButtonOnReset.Clicked += NextButtonClicked;
+            nextButton.VerticalOptions = LayoutOptions.End;
+            nextButton.FontAttributes = FontAttributes.Bold;
+            nextButton.Clicked += NextButtonClicked;
 
-            var backButtonOnRules = GetButton(LocalizationResources.CancelPlayerNames,
+            var backButton = GetButton(LocalizationResources.CancelPlayerNames,
                 Colors.backButtonBackgroundColor,
                 Color.White);
 
-            backButtonOnRules.VerticalOptions = LayoutOptions.End;
-            backButtonOnRules.FontAttributes = FontAttributes.Bold;
-            backButtonOnRules.Clicked += OnBackButtonClicked;
+            backButton.VerticalOptions = LayoutOptions.End;
+            backButton.FontAttributes = FontAttributes.Bold;
+            backButton.Clicked += OnBackButtonClicked;
 
-            lastElementStackLayout.Children.Add(nextButtonOnReset);
-            lastElementStackLayout.Children.Add(backButtonOnRules);
+            lastElementStackLayout.Children.Add(nextButton);
+            lastElementStackLayout.Children.Add(backButton);
 
             mainGrid.Children.Add(bodyStackLayout);
             mainGrid.Children.Add(lastElementStackLayout);
@@ -135,7 +135,7 @@ namespace YatzyNote.Pages
 
         private static Button GetButton(string text, Color backgroundColor, Color textColor)
         {
-            var nextButtonOnReset = new Button
+            var button = new Button
             {
                 Margin = new Thickness(0, Common.Utils.ToFactor(5)),
                 FontSize = Fonts.GetLargeFontSize(),
@@ -146,7 +146,7 @@ namespace YatzyNote.Pages
                 Text = text
             };
 
-            return nextButtonOnReset;
+            return button;
         }
 
         private static Entry GetTextBox(string id, string text = "")

@@ -194,7 +194,7 @@ namespace YatzyNote.Pages
 
         private static Button GetButton(string text, Color backgroundColor, Color textColor)
         {
-            var nextButtonOnReset = new Button
+            var button = new Button
             {
                 Margin = new Thickness(0, Common.Utils.ToFactor(5)),
                 FontSize = Fonts.GetLargeFontSize(),
@@ -205,7 +205,7 @@ namespace YatzyNote.Pages
                 Text = text
             };
 
-            return nextButtonOnReset;
+            return button;
         }
 
         protected async void ScreenshotButton_Clicked(object sender, EventArgs e)
