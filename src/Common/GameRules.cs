@@ -2,16 +2,16 @@ namespace YatzyNote.Common
 {
   public class GameRules
   {
-    private static GameRules localSetting;
+    private static GameRules instance;
     public static GameRules Instance
     {
       get
       {
-        if (localSetting == null)
+        if (instance == null)
         {
-          localSetting = new GameRules();
+          instance = new GameRules();
         }
-        return localSetting;
+        return instance;
       }
     }
 

@@ -104,7 +104,7 @@ namespace YatzyNote.Pages
                 HorizontalTextAlignment = TextAlignment.Start
             };
             _nbrOfDicesSlider = new Slider(1, 5, 3);
-            _nbrOfDicesSlider.ValueChanged += OnSliderValueChanged; ;
+            _nbrOfDicesSlider.ValueChanged += OnSliderValueChanged;
 
             bonusLayout.Children.Add(bonusOutLayout);
             bonusLayout.Children.Add(_nbrOfDicesDescriptionLabel);

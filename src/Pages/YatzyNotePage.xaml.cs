@@ -221,7 +221,7 @@ namespace YatzyNote.Pages
             {
                 YatzyLabelView yatzyLabelView = new YatzyLabelView(this, i);
                 this.YatzyLabels.Add(yatzyLabelView);
-                theGrid.RowDefinitions.Add(new RowDefinition { Height = (GridLength)listViewHeight });
+                theGrid.RowDefinitions.Add(new RowDefinition { Height = listViewHeight });
                 theGrid.Children.Add(yatzyLabelView, 0, i + 1);
             }
         }

@@ -60,8 +60,7 @@ namespace YatzyNote.Views
                     if (YatzyHelper.IsBonusScoreType(TypeOfScore))
                     {
                         // Calculate diff-number
-                        var score = Score;
-                        if (score != null) SetDiff(score.Value);
+                        if (Score != null) SetDiff(Score.Value);
                     }
                 }
             }
@@ -92,8 +91,7 @@ namespace YatzyNote.Views
 
         public int GetScore()
         {
-            var score = Score;
-            return score ?? 0;
+            return Score ?? 0;
         }
 
         public void SetActive(bool active)
