@@ -31,7 +31,7 @@ namespace YatzyNote.Common
     public static Size LongestLabelSize()
     {
       Size maxSize = new Size();
-      for (int idx = 0; idx < 19; ++idx)
+      for (int idx = 0; idx < (int)Constants.ScoreType.NumberOfScoreType; ++idx)
       {
         Label label = new Label { Text = GetYatzyLabel(idx), FontSize = Fonts.GetNormalFontSize(), FontAttributes = FontAttributes.Bold};
         Size sizeLabel = DependencyService.Get<IDimensions>().MeasureTextSize(label.Text, 200, label.FontSize, label.FontFamily);

@@ -59,10 +59,9 @@ namespace YatzyNote.Pages
 
             stackLayout.Children.Add(titleLabel);
 
-            // Casts the indices 0 through 4 to Constants.Language, so the rows follow the enum's
-            // integer values in order, and any language whose value lies outside that range gets
-            // no row.
-            for (var i = 0; i < 5; i++)
+            // Casts each index below NumberOfLanguages to Constants.Language, so the rows follow
+            // the enum's integer values in order.
+            for (var i = 0; i < (int)Constants.Language.NumberOfLanguages; i++)
             {
                 var languageButtonGrid = GetLanguageButtonGrid((Constants.Language)i, Color.White, Color.Black);
 

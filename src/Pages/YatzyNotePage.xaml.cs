@@ -33,7 +33,7 @@ namespace YatzyNote.Pages
             this.BackgroundColor = Colors.ScorecardBackgroundColor;
 
             this.PlayerViews = new List<PlayerView>(players.Length);
-            this.YatzyLabels = new List<YatzyLabelView>(19);
+            this.YatzyLabels = new List<YatzyLabelView>((int)Constants.ScoreType.NumberOfScoreType);
 
             NavigationBarView navigationBarView = new NavigationBarView { TitleLabel = this.Title };
             navigationBarView.RightButtonTapped += this.OnNewGameMenuItemClicked;
@@ -199,7 +199,7 @@ namespace YatzyNote.Pages
                                                      - Utils.ToFactor(Constants.PlayerLabelBottomMargin)
                                                      - Utils.ToFactor(Constants.MinimumTopPadding)
                                                      - Utils.ToFactor(Constants.MinimumBottomPadding)
-                                                     - Utils.ToFactor(Constants.GeneralBottomPadding)) / 19f;
+                                                     - Utils.ToFactor(Constants.GeneralBottomPadding)) / (int)Constants.ScoreType.NumberOfScoreType;
 
             this.PlayerNameTitleLabel = new Label
                                             {
@@ -217,7 +217,7 @@ namespace YatzyNote.Pages
             theGrid.RowDefinitions.Add(new RowDefinition { Height = labelHeight });
             theGrid.Children.Add(this.PlayerNameTitleLabel, 0, 0);
 
-            for (int i = 0; i < 19; i++)
+            for (int i = 0; i < (int)Constants.ScoreType.NumberOfScoreType; i++)
             {
                 YatzyLabelView yatzyLabelView = new YatzyLabelView(this, i);
                 this.YatzyLabels.Add(yatzyLabelView);
@@ -304,10 +304,10 @@ namespace YatzyNote.Pages
         {
             if (this.IsAllScoresForAllPlayersFilledIn())
             {
-                for (int i = 0; i < 19; i++)
+                for (int i = 0; i < (int)Constants.ScoreType.NumberOfScoreType; i++)
                 {
-                    if (i != 7 && i != 6 &&
-                        i != 17 && i != 18)
+                    if (i != (int)Constants.ScoreType.Bouns && i != (int)Constants.ScoreType.Sum &&
+                        i != (int)Constants.ScoreType.TotalSum && i != (int)Constants.ScoreType.Place)
                     {
                         this.YatzyLabels[i].ToneDownTextColor(true);
                     }
@@ -319,10 +319,10 @@ namespace YatzyNote.Pages
                 {
                     if (this.PlayerViews[i].Active || !this.showActivePlayer())
                     {
-                        for (int j = 0; j < 19; j++)
+                        for (int j = 0; j < (int)Constants.ScoreType.NumberOfScoreType; j++)
                         {
-                            if (j != 7 && j != 6 &&
-                                j != 17 && j != 18)
+                            if (j != (int)Constants.ScoreType.Bouns && j != (int)Constants.ScoreType.Sum &&
+                                j != (int)Constants.ScoreType.TotalSum && j != (int)Constants.ScoreType.Place)
                             {
                                 bool isGrayColor = this.showActivePlayer() && this.PlayerViews[i].ScoreBoxes[j].HasScore();
                                 this.YatzyLabels[j].ToneDownTextColor(isGrayColor);
@@ -435,9 +435,10 @@ namespace YatzyNote.Pages
         {
             for (int i = 0; i < this.PlayerViews.Count; i++)
             {
-                for (int j = 0; j < 19; j++)
+                for (int j = 0; j < (int)Constants.ScoreType.NumberOfScoreType; j++)
                 {
-                    if (j != 7 && j != 6 && j != 17 && j != 18 && j != 5)
+                    if (j != (int)Constants.ScoreType.Bouns && j != (int)Constants.ScoreType.Sum && j != (int)Constants.ScoreType.TotalSum &&
+                        j != (int)Constants.ScoreType.Place && j != (int)Constants.ScoreType.Sixes)
                     {
                         this.PlayerViews[i].ScoreBoxes[j].SetScore(i + j);
                     }

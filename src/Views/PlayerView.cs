@@ -74,7 +74,7 @@ namespace YatzyNote.Views
 
         public void SetPlacement(int? place)
         {
-            ScoreBoxes[18].SetScore(place);
+            ScoreBoxes[(int)Constants.ScoreType.Place].SetScore(place);
         }
 
         public void SetActive(bool boolActive)
@@ -86,8 +86,8 @@ namespace YatzyNote.Views
 
         public void ClearTotalSumAndPlacement()
         {
-            ScoreBoxes[17].SetScore(null);
-            ScoreBoxes[18].SetScore(null);
+            ScoreBoxes[(int)Constants.ScoreType.TotalSum].SetScore(null);
+            ScoreBoxes[(int)Constants.ScoreType.Place].SetScore(null);
         }
 
         private int GetSum()
@@ -136,9 +136,9 @@ namespace YatzyNote.Views
         public void CalculateAndSetTotalSum(bool showTotalSum)
         {
             if (showTotalSum)
-                ScoreBoxes[17].SetScore(GetTotalSum(true));
+                ScoreBoxes[(int)Constants.ScoreType.TotalSum].SetScore(GetTotalSum(true));
             else
-                ScoreBoxes[17].SetScore(null);
+                ScoreBoxes[(int)Constants.ScoreType.TotalSum].SetScore(null);
         }
 
         private bool IsBonusReached()
@@ -152,7 +152,7 @@ namespace YatzyNote.Views
         {
             if (showSum)
             {
-                ScoreBoxes[6].SetDiff(YatzyHelper.GetSumWithExpectedScore(ScoreBoxes));
+                ScoreBoxes[(int)Constants.ScoreType.Sum].SetDiff(YatzyHelper.GetSumWithExpectedScore(ScoreBoxes));
                 if ((ScoreBoxes[0].Score != null) ||
                     (ScoreBoxes[1].Score != null) ||
                     (ScoreBoxes[2].Score != null) ||
@@ -160,16 +160,16 @@ namespace YatzyNote.Views
                     (ScoreBoxes[4].Score != null) ||
                     (ScoreBoxes[5].Score != null))
                 {
-                    ScoreBoxes[6].SetScore(GetSum());
+                    ScoreBoxes[(int)Constants.ScoreType.Sum].SetScore(GetSum());
                 }
                 else
                 {
-                    ScoreBoxes[6].SetScore(null);
+                    ScoreBoxes[(int)Constants.ScoreType.Sum].SetScore(null);
                 }
             }
             else
             {
-                ScoreBoxes[6].SetScore(null);
+                ScoreBoxes[(int)Constants.ScoreType.Sum].SetScore(null);
             }
             CalcualteAndSetBouns(showSum);
         }
@@ -179,19 +179,19 @@ namespace YatzyNote.Views
             if (showBonusScore)
             {
                 if (IsBonusReached())
-                    ScoreBoxes[7].SetScore(50);
+                    ScoreBoxes[(int)Constants.ScoreType.Bouns].SetScore(50);
                 else if ((ScoreBoxes[0].Score != null) &&
                          (ScoreBoxes[1].Score != null) &&
                          (ScoreBoxes[2].Score != null) &&
                          (ScoreBoxes[3].Score != null) &&
                          (ScoreBoxes[4].Score != null) &&
                          (ScoreBoxes[5].Score != null))
-                    ScoreBoxes[7].SetScore(0);
+                    ScoreBoxes[(int)Constants.ScoreType.Bouns].SetScore(0);
                 else
-                    ScoreBoxes[7].SetScore(null);
+                    ScoreBoxes[(int)Constants.ScoreType.Bouns].SetScore(null);
             }
             else
-                ScoreBoxes[7].SetScore(null);
+                ScoreBoxes[(int)Constants.ScoreType.Bouns].SetScore(null);
         }
 
         //
@@ -214,9 +214,9 @@ namespace YatzyNote.Views
 
         void CreateScoreBoxes(Grid keyboardGrid)
         {
-            ScoreBoxes = new List<ScoreBoxView>(19);
+            ScoreBoxes = new List<ScoreBoxView>((int)Constants.ScoreType.NumberOfScoreType);
             for (Constants.ScoreType type = Constants.ScoreType.Ones;
-                (int)type < 19;
+                type < Constants.ScoreType.NumberOfScoreType;
                 type++)
             {
                 ScoreBoxes.Add(new ScoreBoxView(this, keyboardGrid, type, TheNameLabel.Text));

@@ -158,7 +158,7 @@ namespace YatzyNote.Views
             }
 
             // Add the diff label to the scorebox
-            if ((int)TypeOfScore >= 0 && (int)TypeOfScore <= 6)
+            if (TypeOfScore >= Constants.ScoreType.Ones && TypeOfScore <= Constants.ScoreType.Sum)
             {
                 TheDiffLabel = new Label
                 {
