@@ -18,7 +18,7 @@ namespace YatzyNote.Views
 
         public NavigationBarView()
         {
-            BoxView whiteLine = new BoxView
+            BoxView bottomLine = new BoxView
             {
                 Color = Color.Gray,
                 HeightRequest = 1,
@@ -97,7 +97,7 @@ namespace YatzyNote.Views
             grid.Children.Add(titleLabel, 1, 0);
             grid.Children.Add(rightLabel, 2, 0);
             grid.Children.Add(rightImage, 2, 0);
-            grid.Children.Add(whiteLine, 0, 3, 1, 2);
+            grid.Children.Add(bottomLine, 0, 3, 1, 2);
 
             BackgroundColor = Color.FromRgba(255, 255, 255, 200);
             Padding = new Thickness(0);
