@@ -306,8 +306,7 @@ namespace YatzyNote.Pages
             {
                 for (int i = 0; i < (int)Constants.ScoreType.NumberOfScoreType; i++)
                 {
-                    if (i != (int)Constants.ScoreType.Bouns && i != (int)Constants.ScoreType.Sum &&
-                        i != (int)Constants.ScoreType.TotalSum && i != (int)Constants.ScoreType.Place)
+                    if (!YatzyHelper.IsReadOnly(YatzyHelper.GetTypeOfScore(i)))
                     {
                         this.YatzyLabels[i].ToneDownTextColor(true);
                     }
@@ -321,8 +320,7 @@ namespace YatzyNote.Pages
                     {
                         for (int j = 0; j < (int)Constants.ScoreType.NumberOfScoreType; j++)
                         {
-                            if (j != (int)Constants.ScoreType.Bouns && j != (int)Constants.ScoreType.Sum &&
-                                j != (int)Constants.ScoreType.TotalSum && j != (int)Constants.ScoreType.Place)
+                            if (!YatzyHelper.IsReadOnly(YatzyHelper.GetTypeOfScore(j)))
                             {
                                 bool isGrayColor = this.showActivePlayer() && this.PlayerViews[i].ScoreBoxes[j].HasScore();
                                 this.YatzyLabels[j].ToneDownTextColor(isGrayColor);
